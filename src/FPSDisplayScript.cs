@@ -1,0 +1,37 @@
+using UnityEngine;
+
+public class FPSDisplayScript : MonoBehaviour
+{
+	float timeA;
+	public int fps=0;
+	public int lastFPS=0;
+	public GUIStyle textStyle;
+// Use this for initialization
+void Start ()
+{
+	timeA = Time.timeSinceLevelLoad;
+	DontDestroyOnLoad(this);
+}
+
+void Update ()
+{
+    if((Time.timeSinceLevelLoad - timeA) <= 1)
+    {
+      fps +=1;
+    }
+    else
+    {
+        // Folds in the frame that crosses the one-second mark, which the counter would otherwise
+        // miss.
+        lastFPS = fps +1;
+        timeA = Time.timeSinceLevelLoad;
+        fps = 0; 
+    }
+}
+
+    void OnGUI()
+     {
+
+         GUI.Label(new Rect(450, 5, 30, 30),""+lastFPS, textStyle);
+     }
+}
