@@ -21,9 +21,7 @@ void Update ()
     }
     else
     {
-        // Folds in the frame that crosses the one-second mark, which the counter would otherwise
-        // miss.
-        lastFPS = fps +1;
+        lastFPS = fps;
         timeA = Time.timeSinceLevelLoad;
         fps = 0; 
     }

@@ -70,9 +70,7 @@ public Material IdigitalBold3;
 	
 			anlik_renk_02 = Color.Lerp(renk_02[a_02],renk_02[b_02],t_02);
 		
-				// The guard tests t, not t_02, so the second blend's progress depends on the first
-				// one's.
-				if(t < 1) t_02 += Time.deltaTime/duration_02;
+				if(t_02 < 1) t_02 += Time.deltaTime/duration_02;
 		
 				if(Time.time > next_fire_time_02)
 				{

@@ -59,9 +59,8 @@ public class dusman_yaratilis : MonoBehaviour {
 					break;
 		}
 		
-		// The int overload excludes 2, so each spawn is 0 (reward) or 1 (dark) with equal odds,
-		// and case 2 is never chosen.
-		a = Random.Range(0,2);
+		// The int overload excludes 3, so each spawn is one of the switch's cases 0 to 2.
+		a = Random.Range(0,3);
 		
 		
 		// d is set by every case that can be chosen, so the effect always spawns at the new cube.

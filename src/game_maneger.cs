@@ -37,9 +37,8 @@ public class game_maneger : MonoBehaviour {
 				// out of range.
 				PlayerPrefs.SetString("calinan_sarki",music_paths_array[Random.Range(0,Mathf.Min(3,music_paths_array.Length))]);
 			} else {
-				// Random.Range with ints excludes the upper bound, so with Length-1 the last song
-				// is never picked; a one-song list gives Range(0,0), which returns 0.
-				PlayerPrefs.SetString("calinan_sarki",music_paths_array[Random.Range(0,music_paths_array.Length-1 )]);
+				// Random.Range with ints excludes the upper bound, so Length lets every song be picked.
+				PlayerPrefs.SetString("calinan_sarki",music_paths_array[Random.Range(0,music_paths_array.Length)]);
 			}
 			StartCoroutine(LoadMp3(PlayerPrefs.GetString("calinan_sarki")));
 		}
