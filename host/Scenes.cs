@@ -117,15 +117,12 @@ public static class Scenes {
 		game.playlist_kont = playlist;
 		game.renklikutularadeyme_audio = click;
 		game.playlist_collider_object = selection;
-		game.oyun_platform_kont = track;
 		game.oyun_ana_kont = area;
 		game.pause_menu_kont = pause;
 		game.oyun_platform = track;
 		game.arac_01 = car;
 
-		playlist_collider_object_script picker = selection.AddComponent<playlist_collider_object_script>();
-		picker.game_maneger = manager;
-		picker.playlist_kont = playlist;
+		selection.AddComponent<playlist_collider_object_script>().game_maneger = manager;
 
 		GameObject colors = new GameObject("color_manager");
 		color_manager_script palette = colors.AddComponent<color_manager_script>();
@@ -161,7 +158,6 @@ public static class Scenes {
 		dusman_yaratilis spawner = Make("dusman_yaratilis", null, 4.9f, 0, 30).AddComponent<dusman_yaratilis>();
 		spawner.dusman_cube_01 = Cube("dusman_cube_01", cubeMaterial);
 		spawner.dusman_cube_01_siyah = Cube("dusman_cube_01_siyah", new Material { color = Color.black });
-		spawner.odul_01 = odulPrefab;
 		spawner.dusman_yaratilis_effect = Engine.Prefab(new GameObject("dusman_yaratilis_effect"));
 
 		spectrum bands = new GameObject("spectrum").AddComponent<spectrum>();
@@ -179,6 +175,6 @@ public static class Scenes {
 
 		GameObject smoke = Make("poisonSmoke", null, 4, 0, 60);
 		smoke.AddComponent<ParticleSystem>();
-		smoke.AddComponent<poisonSmoke_script>().game_manager = manager;
+		smoke.AddComponent<poisonSmoke_script>();
 	}
 }

@@ -84,7 +84,8 @@ public class GameTests {
 		Assert.Contains(played, songs);
 		Assert.Equal(Path.GetFileNameWithoutExtension(played), Text("calinan_parca_3D_text"));
 		Assert.Equal(Path.GetFileName(played), music.clip.name);
-		Assert.InRange(music.clip.length, new[] { 11.9f, 3.9f, 2.9f }[Array.IndexOf(songs, played)], new[] { 12.2f, 4.2f, 3.2f }[Array.IndexOf(songs, played)]);
+		float seconds = new[] { 12f, 4f, 3f }[Array.IndexOf(songs, played)];
+		Assert.InRange(music.clip.length, seconds, seconds + 0.2f);
 		Assert.True(music.isPlaying);
 		float loudest = 0;
 		for (int i = 0; i < 30; i++) {

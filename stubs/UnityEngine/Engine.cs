@@ -17,7 +17,7 @@ namespace UnityEngine {
 		static readonly Dictionary<int, KeyValuePair<string, Action>> levels = new Dictionary<int, KeyValuePair<string, Action>>();
 		static readonly List<Routine> routines = new List<Routine>();
 		static HashSet<KeyValuePair<Collider, Collider>> contacts = new HashSet<KeyValuePair<Collider, Collider>>();
-		static double ticks, levelTicks, clock;
+		static double ticks, levelTicks;
 		static int frame;
 		internal static int pendingLevel = -1;
 
@@ -60,8 +60,7 @@ namespace UnityEngine {
 			frame++;
 			Time.deltaTime = step * Time.timeScale;
 			ticks += Time.timeScale;
-			clock = ticks / 30;
-			Time.time = (float)clock;
+			Time.time = (float)(ticks / 30);
 			Time.timeSinceLevelLoad = (float)((ticks - levelTicks) / 30);
 			List<Behaviour> live = Behaviours();
 			foreach (Behaviour b in live) {
@@ -74,7 +73,7 @@ namespace UnityEngine {
 			Triggers();
 			foreach (Routine r in routines.ToArray()) {
 				if (!r.owner || !r.owner.gameObject) routines.Remove(r);
-				else if (r.frame < frame && clock >= r.until) {
+				else if (r.frame < frame && ticks / 30 >= r.until) {
 					routines.Remove(r);
 					Step(r);
 				}
@@ -153,7 +152,7 @@ namespace UnityEngine {
 				return;
 			}
 			WaitForSeconds wait = r.routine.Current as WaitForSeconds;
-			r.until = wait == null ? 0 : clock + wait.seconds;
+			r.until = wait == null ? 0 : ticks / 30 + wait.seconds;
 			r.frame = frame;
 			routines.Add(r);
 		}
