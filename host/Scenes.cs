@@ -35,10 +35,8 @@ public static class Scenes {
 		return go;
 	}
 
-	static Renderer Paint(GameObject go, params Material[] materials) {
-		Renderer renderer = go.AddComponent<Renderer>();
-		renderer.sharedMaterials = materials;
-		return renderer;
+	static void Paint(GameObject go, params Material[] materials) {
+		go.AddComponent<Renderer>().sharedMaterials = materials;
 	}
 
 	static GameObject Cube(string name, Material material) {
