@@ -31,10 +31,13 @@ public class game_maneger : MonoBehaviour {
 			// separators do not become blank songs.
 			music_paths_array = liste.Split(strSplit,System.StringSplitOptions.RemoveEmptyEntries);
 	
+			// With no songs found there is nothing to pick or load.
+			if(music_paths_array.Length == 0){
+				return;
+			}
 			if(GameObject.Find("reklam").GetComponent<AdvertisementManager>().enabled){
 				// Ad-supported edition picks only from the first three songs; Mathf.Min keeps the
-				// range valid when fewer than three are listed, but an empty list still indexes
-				// out of range.
+				// range valid when fewer than three are listed.
 				PlayerPrefs.SetString("calinan_sarki",music_paths_array[Random.Range(0,Mathf.Min(3,music_paths_array.Length))]);
 			} else {
 				// Random.Range with ints excludes the upper bound, so Length lets every song be picked.

@@ -40,14 +40,17 @@ public class GameTests {
 		Do("wait 2", "tap play_button_3D_text", "wait 1.5", "tap start_button");
 	}
 
+	// What a command prints, errors that the engine prints included.
 	static string Printed(string command) {
-		TextWriter console = Console.Out;
+		TextWriter console = Console.Out, errors = Console.Error;
 		StringWriter printed = new StringWriter();
 		Console.SetOut(printed);
+		Console.SetError(printed);
 		try {
 			Do(command);
 		} finally {
 			Console.SetOut(console);
+			Console.SetError(errors);
 		}
 		return printed.ToString();
 	}
@@ -115,6 +118,12 @@ public class GameTests {
 			last = PlayerPrefs.GetString("calinan_sarki") == "/no/last.mp3";
 		}
 		Assert.True(last);
+
+		// With no songs found the game starts on the main menu and picks none.
+		Boot();
+		Assert.DoesNotContain("Exception", Printed("wait 0.1"));
+		Assert.Equal("menu01", Find<game_maneger>("game_manager").menu_durumu);
+		Assert.Equal("", PlayerPrefs.GetString("calinan_sarki"));
 	}
 
 	[Fact]
