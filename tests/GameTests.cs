@@ -6,7 +6,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// The jobs of ../shared/jobs.md, played through the scenes that the start builds and with its typed commands.
+// The game's jobs, played through the scenes that the start builds and with its typed commands.
 public class GameTests {
 
 	static string Song(string name) {
@@ -56,7 +56,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void J1_J13_ScanJoinsEveryMp3LoadsTheGameAndCountsFrames() {
+	public void ScanJoinsEveryMp3LoadsTheGameAndCountsFrames() {
 		string work = Directory.CreateTempSubdirectory().FullName, home = Directory.GetCurrentDirectory();
 		Directory.CreateDirectory(Path.Combine(work, "C:\\", "albums"));
 		foreach (string file in new[] { "a.mp3", "albums/b.mp3", "notes.txt" }) File.WriteAllText(Path.Combine(work, "C:\\", file), "");
@@ -78,7 +78,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void J2_J11_SongStartsAndItsSpectrumMovesTheMenu() {
+	public void SongStartsAndItsSpectrumMovesTheMenu() {
 		string[] songs = { Song("bas.mp3"), Song("ikinci.mp3"), Song("Ucuncu.MP3") };
 		Boot(songs);
 		Do("wait 0.1");
@@ -127,7 +127,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void J4_PlaylistRowsScrollSelectAndPlayOrOpenTheStore() {
+	public void PlaylistRowsScrollSelectAndPlayOrOpenTheStore() {
 		Boot(Song("bas.mp3"), Song("ikinci.mp3"), "/no/a title that is much longer than thirty characters.mp3", "/no/d.mp3", "/no/e.mp3", "/no/f.mp3");
 		Do("wait 2", "tap play_button_3D_text", "wait 1.5");
 		GameObject[] rows = GameObject.FindGameObjectsWithTag("playlist_item_3D_text");
@@ -158,7 +158,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void J5_J6_RunClimbsToTopSpeedAndEndsOnTheScorePage() {
+	public void RunClimbsToTopSpeedAndEndsOnTheScorePage() {
 		StartRun(Song("ikinci.mp3"));
 		Assert.Equal(1, PlayerPrefs.GetInt("start"));
 		Assert.Equal("Energy 5", Text("enerji_3d_text"));
@@ -177,7 +177,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void J7_J8_CubesHitOrPassTheCar() {
+	public void CubesHitOrPassTheCar() {
 		StartRun(Song("bas.mp3"));
 		dusman_yaratilis spawner = Find<dusman_yaratilis>("dusman_yaratilis");
 		arac_01 car = Find<arac_01>("arac_02_kont");
@@ -216,7 +216,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void J3_J9_BackPausesAndTheMenusResumeEndOrQuit() {
+	public void BackPausesAndTheMenusResumeEndOrQuit() {
 		StartRun(Song("bas.mp3"));
 		game_maneger game = Find<game_maneger>("game_manager");
 		AudioSource music = Camera.main.audio;
@@ -247,7 +247,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void J10_J12_PaletteTintsTheCarTheMaterialsAndThePickup() {
+	public void PaletteTintsTheCarTheMaterialsAndThePickup() {
 		StartRun(Song("bas.mp3"));
 		color_manager_script palette = Find<color_manager_script>("color_manager");
 		Renderer sphere = Find<Renderer>("arac_02_kure");
