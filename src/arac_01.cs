@@ -58,22 +58,22 @@ public class arac_01 : MonoBehaviour {
 		if(other.gameObject.name == "dusman_cube_01(Clone)")
 		{
 			odul_temas(other.gameObject);
-			StartCoroutine(Load(true));
+			StartCoroutine(titret(true));
 		}
 		
 		
 		if(other.gameObject.name == "dusman_cube_01_siyah(Clone)")
 		{
 			cube_temas(other.gameObject);
-				StartCoroutine (Load(false));
+				StartCoroutine (titret(false));
 			
 		}
 		
 	}
 
-	IEnumerator Load (bool a)
+	IEnumerator titret (bool odul)
 	{
-	if(a)
+	if(odul)
 	{
 	Handheld.Vibrate();
 	yield return new WaitForSeconds(0.001f);
