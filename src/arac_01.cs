@@ -123,7 +123,7 @@ public class arac_01 : MonoBehaviour {
 		// Score is added before combo++, so the first hit of a chain scores 1*50.
 		score_ekle(g_o);
 		//partikul
-		GameObject o2 = Instantiate(odul_part_01,g_o.transform.position,Quaternion.Euler(Vector3.zero)) as GameObject;
+		Instantiate(odul_part_01,g_o.transform.position,Quaternion.Euler(Vector3.zero));
 	
 		// The spin target grows with combo, so each reward hit queues a longer 10-second rotation.
 		combo++;
