@@ -14,12 +14,12 @@ public class poisonSmoke_script : MonoBehaviour {
 			
 			// All four particle settings follow the lowest spectrum band; at silence they sit at
 			// size 5, no emission, speed -10 and lifetime 1.
-			float spd = PlayerPrefs.GetFloat("spectrum_data_0");
+			float spectrum_data_0 = PlayerPrefs.GetFloat("spectrum_data_0");
 			
-			gameObject.GetComponent<ParticleSystem>().startSize = 50*spd+5;
-			gameObject.GetComponent<ParticleSystem>().emissionRate = 500*spd;
-			gameObject.GetComponent<ParticleSystem>().startSpeed = -100*spd-10;
-			gameObject.GetComponent<ParticleSystem>().startLifetime = 10*spd+1;
+			gameObject.GetComponent<ParticleSystem>().startSize = 50*spectrum_data_0+5;
+			gameObject.GetComponent<ParticleSystem>().emissionRate = 500*spectrum_data_0;
+			gameObject.GetComponent<ParticleSystem>().startSpeed = -100*spectrum_data_0-10;
+			gameObject.GetComponent<ParticleSystem>().startLifetime = 10*spectrum_data_0+1;
 			i++;
 		}
 	}
